@@ -1,0 +1,26 @@
+using System;
+using Shared.Core.Infrastructure;
+using Shared.Core.Infrastructure.Layout;
+
+namespace Plugins.Events.Infrastructure.Layout
+{
+    /// <summary>
+    /// Builds the linked-events stream with its placement behaviour and registers it under
+    /// UniqueName for lookup.
+    /// </summary>
+    public class UrlEventCardStreamFactory : ICardStreamWithBehavioursFactory
+    {
+        public string UniqueName { get; set; }
+
+        public IPlacementBehaviourFactory[] Behaviours { get; set; }
+
+        public ICardStream CreateCardStream(Random random, CardStreams streams)
+        {
+            var stream = Locator.Instance.Resolve<IUrlEventCardStream>();
+            stream.Behaviour = this.CreateBehaviour(random);
+            streams.AddStream(UniqueName, stream);
+
+            return stream;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Shared.Core.Infrastructure.Configuration;
+using Shared.Core.Infrastructure.Queries;
+
+namespace Plugins.Events.Infrastructure.Queries
+{
+    /// <summary>
+    /// Query for upcoming events; the path argument is not stored, so Path stays null unless set
+    /// later.
+    /// </summary>
+    [Query(DataSourceId = "FutureEventsEndpoint")]
+    public class FutureEventsQuery : IAppendableSetQuery, ICacheBusterQuery
+    {
+        public FutureEventsQuery(IConfigurationManager configurationManager, string path, int page = 1)
+        {
+            this.Page = page;
+            this.Market = configurationManager.Market.ToLowerInvariant();
+        }
+
+        public bool Replace { get; set; }
+
+        public string Market { get; }
+
+        public bool BypassCache { get; set; }
+
+        public string Path { get; set; }
+
+        public int Page { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Android.Runtime;
+using Plugins.Samples.ViewModels;
+using Shared.Android.Views.Content;
+
+namespace Plugins.Samples.Views.Android
+{
+    [Register("plugins.samples.views.android.UrlSampleCardsFragment")]
+    public class UrlSampleCardsFragment : BaseContentCardsFragment<UrlSampleCardsViewModel>
+    {
+    }
+}
