@@ -1,0 +1,9 @@
+namespace Shared.Core.Infrastructure.Layout
+{
+    public enum StandardCardLayoutType
+    {
+        MobileTwoColumns,
+        TabletFourColumns,
+        TabletSixColumns
+    }
+}

@@ -1,0 +1,10 @@
+namespace Shared.Core.Infrastructure.Layout
+{
+    public enum TextCardLayoutType
+    {
+        TwoColumnSlim,
+        TwoColumnWide,
+        FourColumnUltraSlim,
+        FourColumnWide
+    }
+}

@@ -1,0 +1,9 @@
+namespace Shared.Core.Infrastructure.Screen
+{
+    public interface IScreen
+    {
+        bool IsTablet { get; }
+
+        double WidthDip { get; }
+    }
+}
