@@ -4,14 +4,14 @@ using Shared.Core.Infrastructure.Queries;
 namespace Plugins.Events.Infrastructure.Queries
 {
     /// <summary>
-    /// Query for upcoming events; the path argument is not stored, so Path stays null unless set
-    /// later.
+    /// Query for upcoming events; market is taken in lower case from configuration.
     /// </summary>
     [Query(DataSourceId = "FutureEventsEndpoint")]
     public class FutureEventsQuery : IAppendableSetQuery, ICacheBusterQuery
     {
         public FutureEventsQuery(IConfigurationManager configurationManager, string path, int page = 1)
         {
+            this.Path = path;
             this.Page = page;
             this.Market = configurationManager.Market.ToLowerInvariant();
         }
