@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using Shared.Core.Infrastructure.Navigation;
+using Shared.Core.Infrastructure.Screen;
+using Shared.Core.Infrastructure.Settings;
 using Shared.Core.Infrastructure;
 using Shared.Core.Infrastructure.Configuration;
 using Shared.Core.Infrastructure.Localization;
@@ -23,10 +27,46 @@ namespace App.Tests
             configuration.InitializeAsync().Wait();
             Locator.Instance.RegisterSingleton<IConfigurationManager>(configuration);
             Locator.Instance.RegisterSingleton<INetworkManager>(new NetworkManager());
+            Locator.Instance.RegisterSingleton<IStrings>(new Strings());
+            Locator.Instance.RegisterSingleton<ISettingsContainer>(Settings);
+            Locator.Instance.RegisterSingleton<IScreen>(Screen);
+            Locator.Instance.RegisterSingleton<INavigator>(Navigator);
+            App.Registrations.RegisterServices(Locator.Instance);
             return server;
         });
 
         public static ContentServer.ContentServer Server => LazyServer.Value;
+
+        public static readonly SettingsStore Settings = new SettingsStore();
+
+        public static readonly PhoneScreen Screen = new PhoneScreen();
+
+        public static readonly RecordingNavigator Navigator = new RecordingNavigator();
+
+        public class SettingsStore : Dictionary<string, string>, ISettingsContainer
+        {
+            public string GetValueOrDefault(string key, string defaultValue) => TryGetValue(key, out var v) ? v : defaultValue;
+            public void AddOrUpdateValue(string key, string value) => this[key] = value;
+        }
+
+        public class PhoneScreen : IScreen
+        {
+            public bool IsTablet { get; set; }
+            public double WidthDip { get; set; } = 400;
+        }
+
+        public class RecordingNavigator : INavigator
+        {
+            public List<string> Opened { get; } = new List<string>();
+            public void NavigateTo(Type viewModelType, object parameters = null, bool animated = true) => Opened.Add(viewModelType.Name);
+            public void NavigateTo(Uri uri, IDictionary<string, string> properties, string referrer, bool showUrl, Dictionary<string, string> customHeaders) => Opened.Add(uri.ToString());
+            public void NavigateToExternalBrowser(Uri uri, object context) => Opened.Add("browser " + uri);
+        }
+
+        private class Strings : IStrings
+        {
+            public string GetString(string name) => name.StartsWith("n_") ? name + " {0}" : name;
+        }
 
         private class EnUs : IMarketization
         {

@@ -147,16 +147,16 @@ namespace Plugins.Samples.Infrastructure.Layout
                     contentType: ContentType.Download,
                     image: attributedImageData,
                     attribution: attribution,
-                    topic: null,
-                    isFeatured: false,
-                    bestUri: uri,
-                    uri: uri,
-                    editUri: editUri,
-                    sourceUri: uri,
-                    downloadUri: sourceUri,
+                    flags: null,
+                    isBookmarked: false,
+                    url: uri,
+                    moreInfoUrl: uri,
+                    editUrl: editUri,
+                    organizationUrl: uri,
+                    sourceUrl: sourceUri,
                     heat: sampleResponse.Heat,
                     serviceName: ServiceName,
-                    meta: null,
+                    subInfo: null,
                     featuredMessage: sample.FeaturedMessage);
             }
             else if (sampleResponse is SampleCollection sampleCollection)
@@ -184,18 +184,18 @@ namespace Plugins.Samples.Infrastructure.Layout
                     contentType: ContentType.Collection,
                     image: attributedImageData,
                     attribution: attribution,
-                    topic: null,
-                    isFeatured: false,
-                    bestUri: sourceUri,
-                    uri: uri,
-                    editUri: editUri,
-                    sourceUri: uri,
-                    downloadUri: sourceUri,
+                    flags: null,
+                    isBookmarked: false,
+                    url: sourceUri,
+                    moreInfoUrl: uri,
+                    editUrl: editUri,
+                    organizationUrl: uri,
+                    sourceUrl: sourceUri,
                     heat: sampleCollection.Heat,
                     serviceName: ServiceName,
-                    meta: string.Format(strings.GetString("n_samples"), sampleCollection.Size),
+                    subInfo: string.Format(strings.GetString("n_samples"), sampleCollection.Size),
                     featuredMessage: sampleCollection.FeaturedMessage,
-                    links: innerSampleLinks);
+                    childContents: innerSampleLinks);
             }
             
             return content;

@@ -429,8 +429,7 @@ namespace Shared.Core.Infrastructure.Layout
 
             // Only cards past the old count are measured; earlier cards keep their cached rows.
             CalculateCellPositions(cardLookup, oldMaxNumCards, numNewCards);
-            // Offsets for new rows are computed starting from 0 rather than from the end of the
-            // previous row.
+            // Offsets for new rows continue from the end of the previous row.
             CalculateRowPositionOffsets(oldMaxNumRows, numNewRows);
             TotalRowHeights += GetRowSpanHeight(oldMaxNumRows, numNewRows);
         }
@@ -520,7 +519,7 @@ namespace Shared.Core.Infrastructure.Layout
         /// </summary>
         private void CalculateRowPositionOffsets(int startRowIndex, int numRows)
         {
-            int cumulativeRowPositionOffsets = 0;
+            int cumulativeRowPositionOffsets = startRowIndex > 0 ? RowPositionOffsets[startRowIndex - 1] + RowHeights[startRowIndex - 1] : 0;
             for (int ii = startRowIndex; ii < startRowIndex + numRows; ii++)
             {
                 // Offsets are relative to the first row; the top padding is added later in

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Shared.Core.Infrastructure.Extensions
+namespace Shared.Core.Infrastructure
 {
     public static class CollectionExtensions
     {
