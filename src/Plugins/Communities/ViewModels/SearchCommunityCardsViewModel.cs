@@ -5,7 +5,6 @@ using Shared.Core.Infrastructure.Features;
 using Shared.Core.Infrastructure.Layout;
 using Shared.Core.Infrastructure.Localization;
 using Shared.Core.Infrastructure.Networking;
-using Shared.Core.Models.Styling;
 using Shared.Core.ViewModels;
 using Shared.Core.ViewModels.Content;
 

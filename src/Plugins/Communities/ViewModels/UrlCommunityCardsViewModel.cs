@@ -3,7 +3,6 @@ using Shared.Core.Cards.Topic;
 using Shared.Core.Infrastructure.Features;
 using Shared.Core.Infrastructure.Layout;
 using Shared.Core.Infrastructure.Localization;
-using Shared.Core.Models.Styling;
 using Shared.Core.ViewModels.Content;
 
 namespace Plugins.Communities.ViewModels

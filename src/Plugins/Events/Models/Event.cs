@@ -12,9 +12,6 @@ namespace Plugins.Events.Models
         [JsonProperty(PropertyName = "name")]
         public string Name { get; set; }
 
-        [JsonProperty(PropertyName = "excerpt")]
-        public string Excerpt { get; set; }
-
         /// <summary>
         /// Dates with the same calendar day show as one date on the card.
         /// </summary>

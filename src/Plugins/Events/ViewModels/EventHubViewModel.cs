@@ -24,7 +24,7 @@ namespace Plugins.Events.ViewModels
     /// events topic and then search. The state field moves through EventHubViewModelState using
     /// compare-and-swap transitions, so only one load can run at a time.
     /// </summary>
-    public class EventHubViewModel : BaseViewModel, IHubViewModel
+    public class EventHubViewModel : BaseViewModel, IHubViewModel, ICanHandleFavoritesChanged
     {
         private enum EventHubViewModelState
         {

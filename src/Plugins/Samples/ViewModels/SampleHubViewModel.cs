@@ -18,7 +18,7 @@ using Shared.Core.ViewModels;
 
 namespace Plugins.Samples.ViewModels
 {
-    public class SampleHubViewModel : BaseViewModel, IHubViewModel
+    public class SampleHubViewModel : BaseViewModel, IHubViewModel, ICanHandleFavoritesChanged
     {
         /// <summary>
         /// Stored as an int so ViewModelStateMachine can change it atomically by reference.

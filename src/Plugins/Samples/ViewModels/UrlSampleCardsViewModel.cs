@@ -1,6 +1,5 @@
 using Plugins.Samples.Infrastructure.Layout;
 using Shared.Core.Infrastructure;
-using Shared.Core.Infrastructure.Data;
 using Shared.Core.Infrastructure.Extensions;
 using Shared.Core.Infrastructure.Features;
 using Shared.Core.Infrastructure.Layout;

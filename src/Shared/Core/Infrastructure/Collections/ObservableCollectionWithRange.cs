@@ -23,7 +23,7 @@ namespace Shared.Core.Infrastructure.Collections
         /// <summary>
         /// Removes the last count items; notify false leaves the notification to the next change.
         /// </summary>
-        public void RemoveRangeEnd(int count, bool notify)
+        public void RemoveRangeEnd(int count, bool notify = true)
         {
             for (var i = 0; i < count && Items.Count > 0; i++)
             {
