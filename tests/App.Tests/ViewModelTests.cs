@@ -148,7 +148,7 @@ namespace App.Tests
             store.Put(BaseContentCollectionViewModel.UrlKey, "https://samples-site.example/app/api/samples/collections/dotnet-pack");
             var collection = Locator.Instance.Resolve<SampleCollectionViewModel>();
             collection.Init(store);
-            var cards = collection.CreateCardsPage<UrlSampleCardsViewModel>();
+            var cards = collection.CreateCardsPage(typeof(UrlSampleCardsViewModel));
             await cards.StartAsync();
             Assert.Equal(new[] { "Dotnet sample 2", "Dotnet sample 7", "contributing_card_title" },
                 cards.Layout.Cards.Select(c => ((ContentCardViewModel)c.Card).Content.Title));

@@ -29,9 +29,9 @@ namespace Shared.Core.ViewModels
         /// <summary>
         /// The cards page of the collection, given its link.
         /// </summary>
-        public T CreateCardsPage<T>() where T : BaseContentCardsViewModel
+        public BaseContentCardsViewModel CreateCardsPage(System.Type pageType)
         {
-            var page = Locator.Instance.Resolve<T>();
+            var page = (BaseContentCardsViewModel)Locator.Instance.Resolve(pageType);
             page.Url = Url;
             page.Title = Title;
             return page;

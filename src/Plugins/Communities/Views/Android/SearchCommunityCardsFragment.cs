@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Plugins.Communities.Infrastructure.Layout;
 using Plugins.Communities.ViewModels;
-using Shared.Android.Extensions;
 using Shared.Android.Views.Content;
 using Shared.Core.Infrastructure;
 using Shared.Core.ViewModels;

@@ -35,7 +35,7 @@ namespace Plugins.Events.Views.Android
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
             // Kept so navigation can select tabs directly; disposed again in OnDestroyView.
-            tabLayout = view.FindViewById<TabLayout>(Resource.Id.tab_layout);
+            tabLayout = view.FindViewById<TabLayout>(Resource.Id.fragment_hub_tablayout);
 
             return view;
         }

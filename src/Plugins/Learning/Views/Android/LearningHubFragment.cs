@@ -26,7 +26,7 @@ namespace Plugins.Learning.Views.Android
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
-            tabLayout = view.FindViewById<TabLayout>(Resource.Id.tabLayout);
+            tabLayout = view.FindViewById<TabLayout>(Resource.Id.fragment_hub_tablayout);
 
             return view;
         }

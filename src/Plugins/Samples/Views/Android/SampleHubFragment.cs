@@ -28,7 +28,7 @@ namespace Plugins.Samples.Views.Android
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
             // Cached so navigation and teardown can reach the tabs without looking them up again.
-            this.tabLayout = view.FindViewById<TabLayout>(Resource.Id.viewpager_tablayout);
+            this.tabLayout = view.FindViewById<TabLayout>(Resource.Id.fragment_hub_tablayout);
 
             return view;
         }

@@ -14,7 +14,7 @@ namespace Shared.Core.Infrastructure.Navigation
         /// Opens a link: in the plugin that handles it, else in the web screen. The "Title"
         /// property titles the web screen.
         /// </summary>
-        void NavigateTo(Uri uri, IDictionary<string, string> properties, string referrer, bool showUrl, Dictionary<string, string> customHeaders);
+        void NavigateTo(Uri uri, IDictionary<string, string> properties = null, string referrer = null, bool showUrl = true, Dictionary<string, string> customHeaders = null);
 
         /// <summary>
         /// Opens a link in the device's browser; context is the platform context to start it from.
