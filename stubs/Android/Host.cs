@@ -112,7 +112,17 @@ namespace Android.Hosting
             });
         }
 
-        public void StartActivity(Context from, Intent intent)
+        /// <summary>
+        /// As on a device, the activity starts once the caller's work on the UI thread is done.
+        /// </summary>
+        public void StartActivity(Context from, Intent intent) => Post(() => StartActivity(intent, fromOtherApp: false));
+
+        /// <summary>
+        /// Starts what takes the intent. A web link that the app itself sends goes to the browser
+        /// (the user's pick when the app also takes such links); one from another app may open
+        /// the app.
+        /// </summary>
+        private void StartActivity(Intent intent, bool fromOtherApp)
         {
             if (intent.ComponentType != null)
             {
@@ -120,7 +130,8 @@ namespace Android.Hosting
                 return;
             }
 
-            var own = intent.Action == Intent.ActionView && intent.Data != null ? OwnActivityFor(intent.Data) : null;
+            var web = intent.Data?.Scheme == "http" || intent.Data?.Scheme == "https";
+            var own = intent.Action == Intent.ActionView && intent.Data != null && (fromOtherApp || !web) ? OwnActivityFor(intent.Data) : null;
             if (own != null)
             {
                 if ((intent.Flags & ActivityFlags.ClearTask) != 0)
@@ -167,14 +178,14 @@ namespace Android.Hosting
                 return null;
             }
 
-            if (OwnActivityFor(intent.Data) is Type own)
-            {
-                return new ComponentName(PackageName, own.FullName);
-            }
-
             if (scheme == "http" || scheme == "https")
             {
                 return new ComponentName("browser", "BrowserActivity");
+            }
+
+            if (OwnActivityFor(intent.Data) is Type own)
+            {
+                return new ComponentName(PackageName, own.FullName);
             }
 
             return OtherAppSchemes.Contains(scheme) ? new ComponentName(scheme + "-app", "ViewActivity") : null;
@@ -284,7 +295,7 @@ namespace Android.Hosting
         /// <summary>
         /// A VIEW intent for a link, as another app sends it.
         /// </summary>
-        public void OpenUrl(string url) => Run(() => StartActivity(Application, new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))));
+        public void OpenUrl(string url) => Run(() => StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)), fromOtherApp: true));
 
         public void Scroll() => Run(() =>
         {

@@ -13,7 +13,7 @@ namespace App.Tests
     {
         public CardTests()
         {
-            _ = TestEnvironment.Server;
+            TestEnvironment.UseCore();
         }
 
         private static ContentCardViewModel[] Cards(ICardStream stream)

@@ -14,7 +14,7 @@ namespace App.Tests
         [Fact]
         public async Task ExecutorFillsTemplateSendsHeadersPagesCachesAndFails()
         {
-            var server = TestEnvironment.Server;
+            var server = TestEnvironment.UseCore();
             var configuration = Locator.Instance.Resolve<IConfigurationManager>();
             var executor = new CachedQueryExecutor<CommunitiesQuery, CommunityResponses>();
 

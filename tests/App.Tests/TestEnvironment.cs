@@ -23,6 +23,16 @@ namespace App.Tests
         {
             var server = new ContentServer.ContentServer().Start();
             Environment.SetEnvironmentVariable(NetworkManager.ContentApiBaseVariable, server.BaseUrl);
+            return server;
+        });
+
+        /// <summary>
+        /// The content server, with the core services registered against test doubles of the
+        /// platform (a booted app registers its own).
+        /// </summary>
+        public static ContentServer.ContentServer UseCore()
+        {
+            var server = LazyServer.Value;
             var configuration = new PrebuiltDictionaryConfigurationManager(new EnUs());
             configuration.InitializeAsync().Wait();
             Locator.Instance.RegisterSingleton<IConfigurationManager>(configuration);
@@ -33,7 +43,7 @@ namespace App.Tests
             Locator.Instance.RegisterSingleton<INavigator>(Navigator);
             App.Registrations.RegisterServices(Locator.Instance);
             return server;
-        });
+        }
 
         public static ContentServer.ContentServer Server => LazyServer.Value;
 

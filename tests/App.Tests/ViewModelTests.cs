@@ -21,7 +21,7 @@ namespace App.Tests
 
         public ViewModelTests()
         {
-            _ = TestEnvironment.Server;
+            TestEnvironment.UseCore();
             favorites = Locator.Instance.Resolve<IFavoritesManager>();
             foreach (var topic in favorites.GetFavoriteTopics().ToList())
             {

@@ -68,7 +68,11 @@ namespace Shared.Android.Views
 
         public override void OnDestroy()
         {
-            favoritesManager.FavoritesChanged -= OnFavoritesChanged;
+            if (favoritesManager != null)
+            {
+                favoritesManager.FavoritesChanged -= OnFavoritesChanged;
+            }
+
             base.OnDestroy();
         }
 
