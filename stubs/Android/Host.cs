@@ -35,6 +35,7 @@ namespace Android.Hosting
         public Host(string market = "en-us", int widthDp = 411, bool tablet = false, string dataDirectory = null)
         {
             Current = this;
+            _ = HttpRequests.Active;
             uiContext = new UiContext(this);
             DataDirectory = dataDirectory ?? Path.Combine(Path.GetTempPath(), "app-device-" + Guid.NewGuid().ToString("N"));
             var parts = market.Split('-');
@@ -65,6 +66,11 @@ namespace Android.Hosting
         public HashSet<string> GrantedPermissions { get; } = new HashSet<string>();
 
         public bool IsOnline { get; set; } = true;
+
+        /// <summary>
+        /// How long the UI thread must be quiet before the app counts as idle.
+        /// </summary>
+        public int IdleMilliseconds { get; set; } = 300;
 
         public Application Application { get; private set; }
 
@@ -234,9 +240,18 @@ namespace Android.Hosting
             SynchronizationContext.SetSynchronizationContext(uiContext);
             try
             {
-                while (queue.TryTake(out var next, 400))
+                var idle = System.Diagnostics.Stopwatch.StartNew();
+                while (idle.ElapsedMilliseconds < IdleMilliseconds)
                 {
-                    next();
+                    if (queue.TryTake(out var next, 20))
+                    {
+                        next();
+                        idle.Restart();
+                    }
+                    else if (HttpRequests.Active > 0)
+                    {
+                        idle.Restart();
+                    }
                 }
             }
             finally
@@ -475,6 +490,43 @@ namespace Android.Hosting
             foreach (var child in view.Children)
             {
                 Print(child, text, depth + (view is ViewGroup && view.Children.Count() > 1 ? 1 : 0));
+            }
+        }
+
+        /// <summary>
+        /// Counts the HTTP requests under way in the process, from the HTTP client's diagnostics.
+        /// </summary>
+        private sealed class HttpRequests : IObserver<System.Diagnostics.DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            private static int active;
+
+            static HttpRequests()
+            {
+                System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(new HttpRequests());
+            }
+
+            public static int Active => active;
+
+            public void OnNext(System.Diagnostics.DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener")
+                {
+                    listener.Subscribe(this, (name, _, _) => name.StartsWith("System.Net.Http.HttpRequestOut", StringComparison.Ordinal));
+                }
+            }
+
+            public void OnNext(KeyValuePair<string, object> value)
+            {
+                if (value.Key.EndsWith(".Start", StringComparison.Ordinal)) Interlocked.Increment(ref active);
+                if (value.Key.EndsWith(".Stop", StringComparison.Ordinal)) Interlocked.Decrement(ref active);
+            }
+
+            public void OnCompleted()
+            {
+            }
+
+            public void OnError(Exception error)
+            {
             }
         }
 
