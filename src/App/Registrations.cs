@@ -5,6 +5,7 @@ using Plugins.Communities.Models;
 using Plugins.Events.Infrastructure.Layout;
 using Plugins.Events.Infrastructure.Queries;
 using Plugins.Events.Models;
+using Plugins.Learning.Infrastructure.Layout;
 using Plugins.Samples.Infrastructure.Layout;
 using Plugins.Samples.Infrastructure.Queries;
 using Plugins.Samples.Models;
@@ -70,6 +71,13 @@ namespace App
             factories.RegisterCreationType("SearchSampleCardStream", typeof(SearchSampleCardStreamFactory));
             factories.RegisterCreationType("UrlSampleCardStream", typeof(UrlSampleCardStreamFactory));
             locator.RegisterSingleton(manager);
+
+            locator.Register<ILearningCardStream, LearningCardStream>();
+            locator.Register<ISearchLearningCardStream, SearchLearningCardStream>();
+            locator.Register<IUrlLearningCardStream, UrlLearningCardStream>();
+            var learning = new Plugins.Learning.PluginSetup();
+            learning.RegisterQueryExecutors(locator);
+            learning.RegisterCardStreamFactories(manager);
 
             var styles = new CardLayoutStyleManager(locator.Resolve<ISettingsContainer>());
             styles.RegisterCardLayoutStyle(locator.Resolve<StandardCardLayoutStyle>());

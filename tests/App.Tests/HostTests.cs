@@ -29,7 +29,7 @@ namespace App.Tests
         {
             var screen = Boot("de-de").Screen();
             Assert.Contains("== ChromeActivity", screen);
-            Assert.Contains("tabs(chrome_bottom_bar): [Communities]  Events  Samples", screen);
+            Assert.Contains("tabs(chrome_bottom_bar): [Communities]  Events  Samples  Learning", screen);
             Assert.Contains("Azure Builders", screen);
             Assert.Equal("de-de", Locator.Instance.Resolve<IConfigurationManager>().Custom.GetString("Market"));
 
@@ -215,6 +215,34 @@ namespace App.Tests
             Assert.Equal("32,32 624x296", cells[0]);
             Assert.Equal(3, cells.Select(c => c.Split(',')[0]).Distinct().Count());
             Assert.Contains("688,32 624x624", cells);
+        }
+
+        [Fact]
+        public void LearningHubShowsItsFeedSearchesActsOnItsMenuOpensPathsAndGainsTopicTabs()
+        {
+            var host = Boot();
+            host.Tap("Learning");
+            var screen = host.Screen();
+            Assert.Equal(12, Cards(screen));
+            Assert.Contains("Missing something?", screen);
+            host.Tap("tab 2");
+            host.Search("ai path");
+            Assert.Equal(1, Cards(host.Screen()));
+            host.OpenMenu();
+            host.Tap("Contribute a collection");
+            Assert.Contains("web: https://appsite.example/powerapps/contributing?path=_learning%2Fcollections&title=Add a learning path", host.Screen());
+
+            host.OpenUrl("https://portal.example/app/api/learning/collections/ai-path");
+            screen = host.Screen();
+            Assert.Contains("== LearningPathActivity", screen);
+            Assert.Equal(3, Cards(screen));
+            host.Back();
+
+            host.OpenMenu();
+            host.Tap("All topics");
+            host.Tap("Artificial Intelligence");
+            host.Back();
+            Assert.Contains("[Learning]  AI  tab 3", host.Screen());
         }
 
         private static int Cards(string screen) => screen.Split('\n').Count(l => l.Contains("card ["));

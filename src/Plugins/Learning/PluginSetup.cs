@@ -31,7 +31,7 @@ namespace Plugins.Learning
             return false;
         }
 
-        private void RegisterQueryExecutors(ILocator locator)
+        public void RegisterQueryExecutors(ILocator locator)
         {
             // Lazy singletons share one cached executor per query type, so results cached by one
             // stream are seen by others.
@@ -45,6 +45,7 @@ namespace Plugins.Learning
             // or those streams cannot be created.
             manager.CardStreamFactoryConverter.RegisterCreationType("LearningCardStream", typeof(LearningCardStreamFactory));
             manager.CardStreamFactoryConverter.RegisterCreationType("UrlLearningCardStream", typeof(UrlLearningCardStreamFactory));
+            manager.CardStreamFactoryConverter.RegisterCreationType("SearchLearningCardStream", typeof(SearchLearningCardStreamFactory));
         }
     }
 }

@@ -8,6 +8,7 @@ using AndroidX.AppCompat.App;
 using Google.Android.Material.Tabs;
 using Plugins.Communities.Views.Android;
 using Plugins.Events.Views.Android;
+using Plugins.Learning.Views.Android;
 using Plugins.Samples.Views.Android;
 using Shared.Android.Infrastructure;
 using Shared.Core.Infrastructure;
@@ -45,7 +46,7 @@ namespace Shared.Android.Views
 
             SetContentView(Resource.Layout.activity_chrome);
             SetSupportActionBar(FindViewById<Toolbar>(Resource.Id.main_toolbar));
-            hubs = new BaseFragment[] { new CommunityHubFragment(), new EventHubFragment(), new SampleHubFragment() };
+            hubs = new BaseFragment[] { new CommunityHubFragment(), new EventHubFragment(), new SampleHubFragment(), new LearningHubFragment() };
             bottomBar = FindViewById<TabLayout>(Resource.Id.chrome_bottom_bar);
             foreach (var hub in hubs)
             {

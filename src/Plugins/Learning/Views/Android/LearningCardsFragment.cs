@@ -8,7 +8,6 @@ using Shared.Android.Views.Content;
 using AndroidX.RecyclerView.Widget;
 using Android.Widget;
 using Shared.Core.ViewModels;
-using Shared.Core.Infrastructure.Storage;
 using Shared.Core.Infrastructure.URLs;
 using Android.Content.PM;
 using Android.Preferences;
@@ -19,8 +18,6 @@ using Shared.Android.Views;
 using Shared.Core.Infrastructure.Analytics;
 using Shared.Core.Infrastructure.Configuration;
 using Shared.Core;
-using Shared.Android.Views.Extensions;
-using Shared.Android.OS.Extensions;
 using Shared.Core.Infrastructure.Topics;
 
 namespace Plugins.Learning.Views.Android

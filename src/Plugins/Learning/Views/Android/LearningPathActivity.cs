@@ -7,7 +7,6 @@ using Android.Views;
 using Plugins.Learning.ViewModels;
 using Shared.Android.Views;
 using Shared.Android.Views.Content;
-using Shared.Android.Views.Extensions;
 using Shared.Core.Infrastructure.Analytics;
 
 namespace Plugins.Learning.Views.Android

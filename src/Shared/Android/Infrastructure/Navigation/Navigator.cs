@@ -27,6 +27,7 @@ namespace Shared.Android.Infrastructure.Navigation
             new global::Plugins.Communities.PluginSetup(),
             new global::Plugins.Events.PluginSetup(),
             new global::Plugins.Samples.PluginSetup(),
+            new global::Plugins.Learning.PluginSetup(),
         };
 
         private static Context Context => (Context)Platform.CurrentActivity ?? Application.Context;
