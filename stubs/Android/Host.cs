@@ -45,7 +45,7 @@ namespace Android.Hosting
                 ScreenWidthDp = widthDp,
                 SmallestScreenWidthDp = tablet ? Math.Max(600, Math.Min(widthDp, 800)) : Math.Min(widthDp, 411),
             };
-            DisplayMetrics = new Android.Util.DisplayMetrics { Density = 2, WidthPixels = widthDp * 2, HeightPixels = (tablet ? 800 : 800) * 2 };
+            DisplayMetrics = new Android.Util.DisplayMetrics { Density = 2, WidthPixels = widthDp * 2, HeightPixels = 1600 };
             Preferences = new FileSharedPreferences(Path.Combine(DataDirectory, "shared_prefs.json"));
         }
 

@@ -88,7 +88,8 @@ namespace Android.Content.PM
     }
 
     /// <summary>
-    /// Answers which app takes an intent, from the device's installed apps.
+    /// The device's package manager; Intent.ResolveActivity asks the host which app takes an
+    /// intent.
     /// </summary>
     public class PackageManager : Java.Lang.Object
     {

@@ -18,23 +18,6 @@ namespace App.Tests
             public string GetCurrentMarket() => Current;
         }
 
-        private class Screen : IScreen
-        {
-            public bool IsTablet { get; set; }
-            public double WidthDip { get; set; }
-        }
-
-        private class Settings : Dictionary<string, string>, ISettingsContainer
-        {
-            public string GetValueOrDefault(string key, string defaultValue) => TryGetValue(key, out var v) ? v : defaultValue;
-            public void AddOrUpdateValue(string key, string value) => this[key] = value;
-        }
-
-        private class Strings : IStrings
-        {
-            public string GetString(string name) => name;
-        }
-
         [Fact]
         public async System.Threading.Tasks.Task MarketConfigurationLoadsFallsBackOrStaysUninitialized()
         {
@@ -58,8 +41,8 @@ namespace App.Tests
         [Fact]
         public void LayoutStylePicksColumnsRaisesChangesAndRemembersUserChoice()
         {
-            var screen = new Screen { IsTablet = false, WidthDip = 411 };
-            var settings = new Settings();
+            var screen = new TestEnvironment.PhoneScreen { IsTablet = false, WidthDip = 411 };
+            var settings = new TestEnvironment.SettingsStore();
             var manager = NewManager(screen, settings);
             var changes = new List<CardLayoutStyleInfo>();
             manager.CardLayoutStyleChanged += (s, info) => changes.Add(info);
@@ -91,8 +74,8 @@ namespace App.Tests
         private static CardLayoutStyleManager NewManager(IScreen screen, ISettingsContainer settings)
         {
             var manager = new CardLayoutStyleManager(settings);
-            manager.RegisterCardLayoutStyle(new StandardCardLayoutStyle(new Strings(), screen));
-            manager.RegisterCardLayoutStyle(new TextCardLayoutStyle(new Strings(), screen));
+            manager.RegisterCardLayoutStyle(new StandardCardLayoutStyle(new TestEnvironment.Strings(), screen));
+            manager.RegisterCardLayoutStyle(new TextCardLayoutStyle(new TestEnvironment.Strings(), screen));
             return manager;
         }
 

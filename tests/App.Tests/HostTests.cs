@@ -194,16 +194,22 @@ namespace App.Tests
         public void FollowingATopicAddsItsHubTabAndUnfollowingRemovesIt()
         {
             var host = Boot();
+            host.Tap("Events");
+            host.Tap("Communities");
             host.OpenMenu();
             host.Tap("All topics");
             host.Tap("DevOps");
             Assert.Contains("DevOps ✓", host.Screen());
             host.Back();
             Assert.Contains("[My communities]  DevOps  tab 3", host.Screen());
+            host.Tap("Events");
+            Assert.Contains("[Upcoming]  Past  DevOps  tab 4", host.Screen());
             host.OpenMenu();
             host.Tap("All topics");
             host.Tap("DevOps");
             host.Back();
+            Assert.Contains("[Upcoming]  Past  tab 3", host.Screen());
+            host.Tap("Communities");
             Assert.Contains("[My communities]  tab 2", host.Screen());
         }
 

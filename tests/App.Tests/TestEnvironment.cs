@@ -73,7 +73,7 @@ namespace App.Tests
             public void NavigateToExternalBrowser(Uri uri, object context) => Opened.Add("browser " + uri);
         }
 
-        private class Strings : IStrings
+        public class Strings : IStrings
         {
             public string GetString(string name) => name.StartsWith("n_") ? name + " {0}" : name;
         }
