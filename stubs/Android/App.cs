@@ -201,9 +201,7 @@ namespace AndroidX.Fragment.App
 
         public bool IsResumed { get; private set; }
 
-        public bool IsVisible => IsAdded && View != null && View.Parent != null && !IsHidden;
-
-        public bool IsHidden { get; internal set; }
+        public bool IsVisible => IsAdded && View != null && View.Parent != null;
 
         public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(() => Activity);
 
@@ -289,8 +287,6 @@ namespace AndroidX.Fragment.App
         {
             this.activity = activity;
         }
-
-        public IEnumerable<Fragment> Fragments => shown.Values;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 

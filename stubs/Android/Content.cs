@@ -36,9 +36,6 @@ namespace Android.OS
     {
         public Dictionary<string, object> Values { get; } = new Dictionary<string, object>();
 
-        public void PutString(string key, string value) => Values[key] = value;
-
-        public string GetString(string key) => Values.TryGetValue(key, out var v) ? v as string : null;
     }
 
     /// <summary>
@@ -193,12 +190,6 @@ namespace Android.Content
         public Intent SetType(string type)
         {
             Type = type;
-            return this;
-        }
-
-        public Intent SetAction(string action)
-        {
-            Action = action;
             return this;
         }
 

@@ -58,8 +58,6 @@ namespace Android.Views
 
         public bool HorizontalScrollBarEnabled { get; set; }
 
-        public object Tag { get; set; }
-
         public int Left { get; private set; }
 
         public int Top { get; private set; }
@@ -67,8 +65,6 @@ namespace Android.Views
         public int Width { get; private set; }
 
         public int Height { get; private set; }
-
-        public bool IsLaidOut { get; private set; }
 
         public bool IsClickable => Click != null;
 
@@ -78,7 +74,6 @@ namespace Android.Views
             Top = t;
             Width = r - l;
             Height = b - t;
-            IsLaidOut = true;
         }
 
         public bool PerformClick()

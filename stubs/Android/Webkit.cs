@@ -96,19 +96,14 @@ namespace Android.Webkit
 
         public bool IsPaused { get; private set; }
 
-        public Dictionary<string, string> LastHeaders { get; private set; }
-
         public void SetWebViewClient(WebViewClient client) => WebViewClient = client;
 
         public void SetWebChromeClient(WebChromeClient client) => WebChromeClient = client;
 
         public void SetDownloadListener(IDownloadListener listener) => DownloadListener = listener;
 
-        public void LoadUrl(string url) => LoadUrl(url, null);
-
-        public void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders)
+        public void LoadUrl(string url)
         {
-            LastHeaders = additionalHttpHeaders == null ? null : new Dictionary<string, string>(additionalHttpHeaders);
             history.RemoveRange(index + 1, history.Count - index - 1);
             history.Add(url);
             index = history.Count - 1;
@@ -213,8 +208,6 @@ namespace Android.Webkit
 
     public class CookieManager : Java.Lang.Object
     {
-        private readonly Dictionary<string, string> cookies = new Dictionary<string, string>();
-
         public static CookieManager Instance { get; } = new CookieManager();
 
         public bool AcceptCookie { get; private set; }
@@ -225,9 +218,10 @@ namespace Android.Webkit
         {
         }
 
-        public string GetCookie(string url) => Uri.TryCreate(url, UriKind.Absolute, out var uri) && cookies.TryGetValue(uri.Host, out var c) ? c : null;
-
-        public void SetCookie(string url, string value) => cookies[new Uri(url).Host] = value;
+        /// <summary>
+        /// The cookies for a URL; the stand-in's pages set none.
+        /// </summary>
+        public string GetCookie(string url) => null;
     }
 
     public static class URLUtil

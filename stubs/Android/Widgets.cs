@@ -41,15 +41,6 @@ namespace AndroidX.SwipeRefreshLayout.Widget
         public event EventHandler Refresh;
 
         public bool Refreshing { get; set; }
-
-        public void PerformRefresh()
-        {
-            if (Enabled)
-            {
-                Refreshing = true;
-                Refresh?.Invoke(this, EventArgs.Empty);
-            }
-        }
     }
 }
 
@@ -209,8 +200,6 @@ namespace AndroidX.RecyclerView.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
 
             public void NotifyDataSetChanged() => RecyclerView?.Rebind();
-
-            public void NotifyItemRangeInserted(int positionStart, int itemCount) => RecyclerView?.Rebind();
         }
 
         public abstract class ViewHolder : Java.Lang.Object

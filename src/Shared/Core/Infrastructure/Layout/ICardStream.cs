@@ -1,4 +1,3 @@
-using System;
 using System.Threading.Tasks;
 
 namespace Shared.Core.Infrastructure.Layout
@@ -8,11 +7,6 @@ namespace Shared.Core.Infrastructure.Layout
     /// </summary>
     public interface ICardStream
     {
-        /// <summary>
-        /// Raised when the stream's cards are replaced (Reset) or more are appended.
-        /// </summary>
-        event EventHandler<CardStreamChangedEventArgs> CardsChanged;
-
         bool HasMoreCards();
 
         object NextCard();
@@ -24,16 +18,6 @@ namespace Shared.Core.Infrastructure.Layout
         Task LoadCardsOfNextPageAsync(bool bypassCache = false);
 
         bool CanPageMoreCards();
-    }
-
-    public class CardStreamChangedEventArgs : EventArgs
-    {
-        public CardStreamChangedEventArgs(bool reset)
-        {
-            Reset = reset;
-        }
-
-        public bool Reset { get; }
     }
 
     public interface ICardStreamWithBehaviour : ICardStream

@@ -18,8 +18,6 @@ namespace Shared.Core.Infrastructure.Layout
         private readonly List<object> cards = new List<object>();
         private readonly LinkedList<object> pending = new LinkedList<object>();
 
-        public event EventHandler<CardStreamChangedEventArgs> CardsChanged;
-
         public IPlacementBehaviour Behaviour { get; set; }
 
         /// <summary>
@@ -55,13 +53,11 @@ namespace Shared.Core.Infrastructure.Layout
             cards.Clear();
             pending.Clear();
             Add(newCards);
-            CardsChanged?.Invoke(this, new CardStreamChangedEventArgs(true));
         }
 
         protected void AppendCards(IEnumerable<object> newCards)
         {
             Add(newCards);
-            CardsChanged?.Invoke(this, new CardStreamChangedEventArgs(false));
         }
 
         /// <summary>

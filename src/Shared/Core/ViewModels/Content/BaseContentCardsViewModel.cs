@@ -53,8 +53,6 @@ namespace Shared.Core.ViewModels.Content
 
         public bool IsSelected { get; set; }
 
-        public bool IsBusy { get; private set; }
-
         public Random Random { get; } = new Random();
 
         /// <summary>
@@ -113,8 +111,6 @@ namespace Shared.Core.ViewModels.Content
             var layout = placeholder ? CreatePlaceholderCardLayout(streams, info) : CreateCardLayout(streams, info);
 
             errorContext.Reset();
-            IsBusy = showBusyIndicator;
-            RaisePropertyChanged(nameof(IsBusy));
             try
             {
                 await Task.WhenAll(streams.All.Select(s => s.LoadCardsAsync(forceRefresh)));
@@ -134,11 +130,6 @@ namespace Shared.Core.ViewModels.Content
                     RefreshPagesIfNeeded?.Invoke();
                     _ = RefreshAsync(true, true);
                 }));
-            }
-            finally
-            {
-                IsBusy = false;
-                RaisePropertyChanged(nameof(IsBusy));
             }
         }
 
