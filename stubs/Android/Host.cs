@@ -317,7 +317,11 @@ namespace Android.Hosting
             Visible(CurrentActivity?.ContentView).OfType<RecyclerView>().LastOrDefault()?.ScrollToEnd();
         });
 
-        public WebView WebView => Visible(CurrentActivity?.ContentView).OfType<WebView>().LastOrDefault();
+        /// <summary>
+        /// The page the screen shows: the top web view, or the one whose video plays full screen.
+        /// </summary>
+        public WebView WebView => Visible(CurrentActivity?.ContentView)
+            .Select(v => v as WebView ?? (v as WebView.FullScreenVideo)?.Page).LastOrDefault(w => w != null);
 
         /// <summary>
         /// Runs an action against the app on the UI thread (for a page's own doings in a WebView).
@@ -335,6 +339,11 @@ namespace Android.Hosting
             else
             {
                 text.AppendLine("== " + activity.GetType().Name);
+                if (activity.RequestedOrientation != ScreenOrientation.Unspecified)
+                {
+                    text.AppendLine("orientation: " + activity.RequestedOrientation);
+                }
+
                 Print(activity.ContentView, text);
             }
 
@@ -460,7 +469,10 @@ namespace Android.Hosting
                     text.AppendLine(indent + $"tabs({id}): " + string.Join("  ", tabs.Tabs.Select(t => t.Position == tabs.SelectedTabPosition ? "[" + TabName(t) + "]" : TabName(t))));
                     return;
                 case WebView web:
-                    text.AppendLine(indent + "web: " + web.Url);
+                    text.AppendLine(indent + $"web: {web.Url} (loads: {web.LoadCount})");
+                    break;
+                case WebView.FullScreenVideo video:
+                    text.AppendLine(indent + "video: full screen" + (video.KeepScreenOn ? ", screen kept on" : string.Empty));
                     break;
                 case RecyclerView list:
                     foreach (var card in list.Children)

@@ -1,6 +1,6 @@
 // Stand-in for Android.Webkit: a WebView that renders nothing. It records the URL and history,
-// reports progress and page-finished to its clients, and opens pop-up windows through its chrome
-// client.
+// reports progress and page-finished to its clients, opens pop-up windows and plays full-screen
+// video through its chrome client.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -73,6 +73,7 @@ namespace Android.Webkit
     {
         private readonly List<string> history = new List<string>();
         private int index = -1;
+        private FullScreenVideo video;
 
         public WebView(Context context) : base(context)
         {
@@ -139,6 +140,28 @@ namespace Android.Webkit
             DownloadListener?.OnDownloadStart(url, Settings.UserAgentString, contentDisposition, mimetype, 1024);
         }
 
+        /// <summary>
+        /// What the page's video does when it enters full screen: the chrome client gets the
+        /// video's view to show.
+        /// </summary>
+        public void EnterFullScreen()
+        {
+            video = new FullScreenVideo(this);
+            WebChromeClient?.OnShowCustomView(video, video);
+        }
+
+        /// <summary>
+        /// What the page's video does when it leaves full screen: the chrome client hides its view.
+        /// </summary>
+        public void ExitFullScreen()
+        {
+            if (video != null)
+            {
+                video = null;
+                WebChromeClient?.OnHideCustomView();
+            }
+        }
+
         public bool CanGoBack() => index > 0;
 
         public void GoBack()
@@ -184,10 +207,34 @@ namespace Android.Webkit
 
         private void Load()
         {
+            // Leaving the page ends its full-screen video.
+            ExitFullScreen();
             LoadCount++;
             WebChromeClient?.OnProgressChanged(this, 10);
             WebChromeClient?.OnProgressChanged(this, 100);
             WebViewClient?.OnPageFinished(this, Url);
+        }
+
+        /// <summary>
+        /// The view of a video playing full screen, and the callback the app calls once it has
+        /// hidden that view.
+        /// </summary>
+        internal class FullScreenVideo : View, WebChromeClient.ICustomViewCallback
+        {
+            public FullScreenVideo(WebView page) : base(page.Context)
+            {
+                Page = page;
+            }
+
+            public WebView Page { get; }
+
+            public void OnCustomViewHidden()
+            {
+                if (Page.video == this)
+                {
+                    Page.video = null;
+                }
+            }
         }
 
         public class WebViewTransport : Java.Lang.Object

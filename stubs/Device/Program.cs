@@ -30,7 +30,7 @@ Environment.SetEnvironmentVariable(NetworkManager.ContentApiBaseVariable, server
 var host = new Host(market, widthDp, tablet, data);
 host.Boot(typeof(Shared.Android.MainApplication).Assembly, Path.Combine(AppContext.BaseDirectory, "Resources"));
 Console.Write(host.Screen());
-Console.WriteLine("commands: tap TEXT | menu | search TEXT | open URL | back | scroll | offline | online | screen | quit");
+Console.WriteLine("commands: tap TEXT | menu | search TEXT | open URL | back | scroll | link URL | popup URL | download URL | video | video end | offline | online | screen | quit");
 
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -48,6 +48,12 @@ while ((line = Console.ReadLine()) != null)
         case "open": host.OpenUrl(argument); break;
         case "back": host.Back(); break;
         case "scroll": host.Scroll(); break;
+        case "link" or "popup" or "download" or "video" when host.WebView == null: message = "no web page on this screen"; break;
+        case "link": host.Do(() => host.WebView.ClickLink(argument)); break;
+        case "popup": host.Do(() => host.WebView.OpenWindow(argument, true)); break;
+        case "download": host.Do(() => host.WebView.StartDownload(argument, null, MimeTypeOf(argument))); break;
+        case "video" when argument == "end": host.Do(() => host.WebView.ExitFullScreen()); break;
+        case "video": host.Do(() => host.WebView.EnterFullScreen()); break;
         case "offline": host.IsOnline = false; break;
         case "online": host.IsOnline = true; break;
         case "screen": break;
@@ -63,3 +69,14 @@ while ((line = Console.ReadLine()) != null)
 }
 
 return 0;
+
+// A file link's MIME type from its name, as a web server would send it.
+static string MimeTypeOf(string url) => Path.GetExtension(url.Split('?', '#')[0]).ToLowerInvariant() switch
+{
+    ".pdf" => "application/pdf",
+    ".zip" => "application/zip",
+    ".txt" => "text/plain",
+    ".png" => "image/png",
+    ".jpg" or ".jpeg" => "image/jpeg",
+    _ => "application/octet-stream",
+};

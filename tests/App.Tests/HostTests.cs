@@ -164,6 +164,16 @@ namespace App.Tests
             host.Back();
             Assert.Contains("web: https://other.example/start", host.Screen());
 
+            host.Do(() => web.EnterFullScreen());
+            screen = host.Screen();
+            Assert.Contains("orientation: Landscape\n  video: full screen, screen kept on", screen);
+            Assert.DoesNotContain("web: ", screen);
+            host.Do(() => web.ExitFullScreen());
+            screen = host.Screen();
+            Assert.Contains("orientation: Portrait", screen);
+            Assert.Contains("web: https://other.example/start", screen);
+            Assert.DoesNotContain("video", screen);
+
             host.Do(() => web.StartDownload("https://other.example/files/guide.pdf", null, "application/pdf"));
             Assert.Contains("> permission granted", host.Screen());
             host.Do(() => web.StartDownload("https://other.example/files/guide.pdf", null, "application/pdf"));
