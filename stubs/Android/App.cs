@@ -121,7 +121,6 @@ namespace Android.App
 
     public enum DownloadVisibility
     {
-        Visible = 0,
         VisibleNotifyCompleted = 1
     }
 

@@ -52,7 +52,6 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
-        Lollipop = 21,
         Q = 29
     }
 
@@ -120,7 +119,6 @@ namespace Android.Content
 
     public enum IntentUriType
     {
-        None = 0,
         Scheme = 1
     }
 

@@ -78,20 +78,16 @@ namespace Android.Hosting
 
         public Activity CurrentActivity => stack.LastOrDefault();
 
-        public PopupMenu Popup => popup;
-
-        /// <summary>
-        /// What happened outside the app since the last screen: other apps started, toasts,
-        /// downloads.
-        /// </summary>
-        public IReadOnlyList<string> Records => records;
-
         public static Type ViewType(string name)
         {
             return typeof(View).Assembly.GetTypes().Concat(Current?.app?.GetTypes() ?? Type.EmptyTypes)
                 .FirstOrDefault(t => t.Name == name && typeof(View).IsAssignableFrom(t));
         }
 
+        /// <summary>
+        /// Notes what happened outside the app (other apps started, toasts, downloads) for the
+        /// next screen.
+        /// </summary>
         public void Record(string line) => records.Add(line);
 
         /// <summary>

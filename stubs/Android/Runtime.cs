@@ -22,7 +22,6 @@ namespace Android.App
     {
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
-        public string Theme { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Type ParentActivity { get; set; }
@@ -49,7 +48,6 @@ namespace Android.Content
         }
 
         public string[] Actions { get; }
-        public string[] Categories { get; set; }
         public string DataScheme { get; set; }
         public string DataHost { get; set; }
     }
@@ -62,14 +60,12 @@ namespace Android.Content.PM
         Standard,
         SingleTop,
         SingleTask,
-        SingleInstance,
         Multiple = Standard
     }
 
     [Flags]
     public enum ConfigChanges
     {
-        None = 0,
         Orientation = 0x80,
         ScreenSize = 0x400
     }

@@ -134,7 +134,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
@@ -422,7 +421,6 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short = 0,
         Long = 1
     }
 
@@ -445,7 +443,6 @@ namespace Android.Views.InputMethods
 {
     public enum ImeAction
     {
-        Done = 6,
         Search = 3
     }
 }

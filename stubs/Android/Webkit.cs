@@ -89,8 +89,6 @@ namespace Android.Webkit
 
         public string Url => index >= 0 ? history[index] : null;
 
-        public IReadOnlyList<string> History => history;
-
         public int LoadCount { get; private set; }
 
         public bool IsDestroyed { get; private set; }

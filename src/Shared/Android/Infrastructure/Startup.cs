@@ -34,7 +34,6 @@ namespace Shared.Android.Infrastructure
             var configuration = new PrebuiltDictionaryConfigurationManager(marketization);
             configuration.InitializeAsync().GetAwaiter().GetResult();
 
-            locator.RegisterSingleton<IMarketization>(marketization);
             locator.RegisterSingleton<IConfigurationManager>(configuration);
             locator.RegisterSingleton<INetworkManager>(new NetworkManager { IsNetworkAvailable = () => Connectivity.NetworkAccess == NetworkAccess.Internet });
             locator.RegisterSingleton<ISettingsContainer>(new SharedPreferencesSettings(PreferenceManager.GetDefaultSharedPreferences(context)));

@@ -34,7 +34,8 @@ namespace Shared.Core.ViewModels
     }
 
     /// <summary>
-    /// A view model that shows a busy state while it loads.
+    /// A marker without members that the Communities hub's view model declares; nothing checks
+    /// for it.
     /// </summary>
     public interface ICanBeBusy
     {

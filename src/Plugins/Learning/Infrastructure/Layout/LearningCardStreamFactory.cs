@@ -24,22 +24,4 @@ namespace Plugins.Learning.Infrastructure.Layout
             return stream;
         }
     }
-
-    public class SearchLearningCardStreamFactory : ICardStreamWithBehavioursFactory
-    {
-        public string UniqueName { get; set; }
-
-        public IPlacementBehaviourFactory[] Behaviours { get; set; }
-
-        public ICardStream CreateCardStream(Random random, CardStreams streams) => LearningCardStreamFactory.Create<ISearchLearningCardStream>(this, random, streams);
-    }
-
-    public class UrlLearningCardStreamFactory : ICardStreamWithBehavioursFactory
-    {
-        public string UniqueName { get; set; }
-
-        public IPlacementBehaviourFactory[] Behaviours { get; set; }
-
-        public ICardStream CreateCardStream(Random random, CardStreams streams) => LearningCardStreamFactory.Create<IUrlLearningCardStream>(this, random, streams);
-    }
 }

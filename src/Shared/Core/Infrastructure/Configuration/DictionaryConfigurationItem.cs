@@ -10,8 +10,6 @@ namespace Shared.Core.Infrastructure.Configuration
     {
         private readonly Dictionary<string, object> items = new Dictionary<string, object>();
 
-        public IEnumerable<string> Keys => this.items.Keys;
-
         public static DictionaryConfigurationItem ParseItem(BinaryConfigurationFileItem fileItem)
         {
             if (fileItem == null || fileItem.Type != ItemType.Dictionary)
@@ -35,13 +33,9 @@ namespace Shared.Core.Infrastructure.Configuration
 
         public DictionaryConfigurationItem GetDictionary(string key) => this.Get<DictionaryConfigurationItem>(key);
 
-        public ListConfigurationItem GetList(string key) => this.Get<ListConfigurationItem>(key);
-
         public string GetString(string key) => this.Get<StringConfigurationItem>(key)?.Value;
 
         public int GetInt32(string key, int defaultValue = 0) => this.Get<Int32ConfigurationItem>(key)?.Value ?? defaultValue;
-
-        public bool GetBool(string key, bool defaultValue = false) => this.Get<BooleanConfigurationItem>(key)?.Value ?? defaultValue;
 
         private T Get<T>(string key) where T : class
         {

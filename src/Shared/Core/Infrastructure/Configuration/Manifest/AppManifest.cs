@@ -10,13 +10,10 @@ namespace Shared.Core.Infrastructure.Configuration.Manifest
             ArgumentValidator.ValidateNull(nameof(manifest), manifest);
             DataSources = manifest.GetDictionary("DataSources");
             Networking = manifest.GetDictionary("Networking");
-            Features = manifest.GetDictionary("Features");
         }
 
         public DictionaryConfigurationItem DataSources { get; }
 
         public DictionaryConfigurationItem Networking { get; }
-
-        public DictionaryConfigurationItem Features { get; }
     }
 }

@@ -1,0 +1,14 @@
+using System;
+using Shared.Core.Infrastructure.Layout;
+
+namespace Plugins.Learning.Infrastructure.Layout
+{
+    public class SearchLearningCardStreamFactory : ICardStreamWithBehavioursFactory
+    {
+        public string UniqueName { get; set; }
+
+        public IPlacementBehaviourFactory[] Behaviours { get; set; }
+
+        public ICardStream CreateCardStream(Random random, CardStreams streams) => LearningCardStreamFactory.Create<ISearchLearningCardStream>(this, random, streams);
+    }
+}
