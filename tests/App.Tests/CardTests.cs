@@ -51,6 +51,9 @@ namespace App.Tests
             await stream.LoadCardsAsync();
             var titles = Cards(stream).Select(c => c.Content.Title).ToArray();
             Assert.Equal(new[] { "Azure Builders" }, titles);
+            stream.SearchText = "open sourcerers";
+            await stream.LoadCardsAsync();
+            Assert.Equal("https://appsite.example/powerapps/contributing?title=communities", Cards(stream)[^1].Content.Url.ToString());
 
             var requests = TestEnvironment.Server.Requests.Count;
             stream.SearchText = " ";

@@ -62,6 +62,9 @@ namespace App.Tests
 
             manager.SetCurrentStyle("TextCardLayoutStyle", setByUser: true);
             Assert.Equal("FourColumnWide", manager.CurrentStyleInfo.LayoutType);
+            screen.WidthDip = 800;
+            manager.UpdateStyle();
+            Assert.Equal("FourColumnSlim", manager.CurrentStyleInfo.LayoutType);
             screen.WidthDip = 500;
             manager.UpdateStyle();
             Assert.Equal(2, manager.CurrentStyleInfo.NumOfColumns);

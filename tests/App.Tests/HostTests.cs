@@ -106,6 +106,10 @@ namespace App.Tests
             host.Tap("tab 2");
             host.Search("dotnet pack");
             Assert.Contains("Dotnet sample pack", host.Screen());
+            host.Search("sample 11");
+            host.Tap("Missing something?");
+            Assert.Contains("web: https://appsite.example/powerapps/contributing?title=samples", host.Screen());
+            host.Back();
             host.OpenMenu();
             host.Tap("Contribute a sample");
             Assert.Contains("web: https://appsite.example/powerapps/contributing?path=_samples&title=Add a sample", host.Screen());
@@ -163,6 +167,11 @@ namespace App.Tests
             Assert.Contains("web: https://other.example/next", host.Screen());
             host.Back();
             Assert.Contains("web: https://other.example/start", host.Screen());
+            host.Do(() => web.OpenWindow("https://login.other.example/", true));
+            host.Do(() => host.WebView.ClickLink("https://login.other.example/?next=https://appsite.example/"));
+            Assert.NotSame(web, host.WebView);
+            host.Do(() => host.WebView.ClickLink("https://appsite.example/signed-in"));
+            Assert.Same(web, host.WebView);
 
             host.Do(() => web.EnterFullScreen());
             screen = host.Screen();

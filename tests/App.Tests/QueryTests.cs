@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 using Plugins.Communities.Infrastructure.Queries;
 using Plugins.Communities.Models;
 using Shared.Core.Infrastructure;
@@ -37,6 +38,11 @@ namespace App.Tests
 
             var missing = new UrlQuery(configuration, "https://hub.example/app/api/communities/collections/none");
             await Assert.ThrowsAsync<PlatformException>(() => new CachedQueryExecutor<UrlQuery, CommunityResponses>().ExecuteAsync(missing));
+
+            const string untyped = "{\"value\":[{\"title\":\"No type\"}]}";
+            Assert.IsType<Community>(JsonConvert.DeserializeObject<CommunityResponses>(untyped).Value[0]);
+            Assert.IsType<Plugins.Events.Models.Event>(JsonConvert.DeserializeObject<Plugins.Events.Models.EventResponses>(untyped).Value[0]);
+            Assert.IsType<Plugins.Samples.Models.Sample>(JsonConvert.DeserializeObject<Plugins.Samples.Models.SampleResponses>(untyped).Value[0]);
         }
     }
 }

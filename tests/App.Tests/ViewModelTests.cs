@@ -104,6 +104,8 @@ namespace App.Tests
             Assert.All(search.Layout.Cards.Select(c => ((ContentCardViewModel)c.Card).Content), c => Assert.Contains("Berlin", c.Description));
             await search.SearchAsync("devops gathering");
             Assert.Equal(2, search.Layout.NumCards);
+            await search.SearchAsync("past summit 6");
+            Assert.Equal("https://appsite.example/powerapps/contributing?title=events", search.Layout.Cards.Select(c => (ContentCardViewModel)c.Card).Single(c => c.CardType == ContentCardType.ContributingMessage).Content.Url.ToString());
 
             var network = (NetworkManager)Locator.Instance.Resolve<INetworkManager>();
             var failing = Locator.Instance.Resolve<PastEventCardsViewModel>();
@@ -137,6 +139,7 @@ namespace App.Tests
             Assert.Equal(viewModelType, type);
             Assert.False(setup.CanHandleUrl(url.Replace("https:", "http:"), out _));
             Assert.False(setup.CanHandleUrl(url.Replace("/api/", "/other/"), out _));
+            Assert.False(setup.CanHandleUrl("https://elsewhere.example/?next=" + url, out _));
             Assert.False(setup.CanHandleUrl("https://elsewhere.example/app/api/communities/collections/x", out type));
             Assert.Null(type);
         }

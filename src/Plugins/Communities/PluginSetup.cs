@@ -13,7 +13,7 @@ namespace Plugins.Communities
 			// Only https links on the hub host or a github.io subdomain, with one path segment
 			// before /api/communities/collections/ and something after it, open the collection
 			// page.
-			if (Regex.IsMatch(url, @"https:\/\/((hub\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/communities\/collections\/.+"))
+			if (Regex.IsMatch(url, @"^https:\/\/((hub\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/communities\/collections\/.+"))
 			{
 				viewModelType = typeof(CommunityCollectionViewModel);
 				return true;

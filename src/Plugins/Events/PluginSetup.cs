@@ -13,7 +13,7 @@ namespace Plugins.Events
         {
             // Only https collection URLs on the events host or a github.io subdomain match, with a
             // single path segment before /api/events/collections/ and something after it.
-            if (Regex.IsMatch(url, @"https:\/\/((eventsapp\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/events\/collections\/.+"))
+            if (Regex.IsMatch(url, @"^https:\/\/((eventsapp\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/events\/collections\/.+"))
             {
                 viewModelType = typeof(EventCollectionViewModel);
                 return true;

@@ -21,7 +21,7 @@ namespace Plugins.Learning
             // Only https links to learning collections under a path segment on either host open
             // the learning-path screen; other hosts, plain http or other API paths are not handled
             // here.
-            if (Regex.IsMatch(url, @"https:\/\/((portal\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/learning\/collections\/.+"))
+            if (Regex.IsMatch(url, @"^https:\/\/((portal\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/learning\/collections\/.+"))
             {
                 viewModelType = typeof(LearningPathViewModel);
                 return true;

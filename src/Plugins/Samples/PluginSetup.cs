@@ -11,7 +11,7 @@ namespace Plugins.Samples
         {
             // Only https links on samples-site.example or a github.io host, with a path segment,
             // then /api/samples/collections/ and at least one more character, are claimed.
-            var match = Regex.IsMatch(url, @"https:\/\/((samples-site\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/samples\/collections\/.+");
+            var match = Regex.IsMatch(url, @"^https:\/\/((samples-site\.example)|([\w-]+\.github\.io))\/[\w-]+\/api\/samples\/collections\/.+");
 
             if (match)
             {

@@ -59,9 +59,8 @@ namespace Plugins.Communities.Models
             var data = JToken.ReadFrom(reader);
             CommunityResponse response;
             // Only the exact lowercase value "collection" yields a collection; any other type
-            // string becomes a Community. A missing "type" key makes the indexer return null and
-            // this line throw.
-            if (data["type"].ToString() == "collection")
+            // string, or none, becomes a Community.
+            if (data["type"]?.ToString() == "collection")
             {
                 response = new CommunityCollection();
             }

@@ -174,7 +174,7 @@ namespace Plugins.Communities.ViewModels
 						ToPagesLoaded();
 					}
 
-					ViewModelStateMachine.GoToState(ref state, (int)CommunityHubViewModelState.PagesLoading, (int)CommunityHubViewModelState.PagesLoaded);
+					ViewModelStateMachine.GoToState(ref state, (int)CommunityHubViewModelState.PagesLoading, success ? (int)CommunityHubViewModelState.PagesLoaded : (int)CommunityHubViewModelState.InitializedMyCommunities);
 
 					// Changes that arrived during the load were only flagged, so one more pass
 					// runs to pick them up.
@@ -329,7 +329,7 @@ namespace Plugins.Communities.ViewModels
 						ViewModelStateMachine.GoToState(ref state, (int)CommunityHubViewModelState.PagesLoading, (int)CommunityHubViewModelState.PagesLoadingError);
 						ViewModelStateMachine.GoToState(ref state, (int)CommunityHubViewModelState.PagesLoadingError, (int)CommunityHubViewModelState.InitializedMyCommunities);
 					}
-				}).LogAndContinueOnFaulted();
+				}, TaskScheduler.FromCurrentSynchronizationContext()).LogAndContinueOnFaulted();
 			}
 
 			return true;

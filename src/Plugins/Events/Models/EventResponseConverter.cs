@@ -24,9 +24,8 @@ namespace Plugins.Events.Models
 
             JToken item = JToken.ReadFrom(reader);
 
-            // Needs a "type" field in every item; without it the indexer returns null and this
-            // call throws.
-            string type = item["type"].ToString();
+            // An item without a "type" field is taken as an event.
+            string type = item["type"]?.ToString();
 
             EventResponse eventResponse;
 

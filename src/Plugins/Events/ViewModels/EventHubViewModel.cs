@@ -318,7 +318,7 @@ namespace Plugins.Events.ViewModels
                             ViewModelStateMachine.GoToState(ref state, (int)EventHubViewModelState.PagesLoading, (int)EventHubViewModelState.PagesLoadingError);
                             ViewModelStateMachine.GoToState(ref state, (int)EventHubViewModelState.PagesLoadingError, (int)EventHubViewModelState.InitializedMyEvents);
                         }
-                    })
+                    }, TaskScheduler.FromCurrentSynchronizationContext())
                     .LogAndContinueOnFaulted();
             }
 
@@ -350,12 +350,13 @@ namespace Plugins.Events.ViewModels
                     }
 
                     // Reuses existing pages so unchanged topic tabs keep their content.
-                    if (await LoadPagesAsync(forceCreateNewPages: false))
+                    bool success = await LoadPagesAsync(forceCreateNewPages: false);
+                    if (success)
                     {
                         ToPagesLoaded();
                     }
 
-                    ViewModelStateMachine.GoToState(ref state, (int)EventHubViewModelState.PagesLoading, (int)EventHubViewModelState.PagesLoaded);
+                    ViewModelStateMachine.GoToState(ref state, (int)EventHubViewModelState.PagesLoading, success ? (int)EventHubViewModelState.PagesLoaded : (int)EventHubViewModelState.InitializedMyEvents);
 
                     // If the updated flag was set, re-call HandleNewFavorites
                     if (shouldHandleFavoritesChanged)

@@ -22,8 +22,8 @@ namespace Plugins.Samples.Models
             SampleResponse sampleResponse;
 
             // Only the exact value "collection" selects a collection; any other value becomes a
-            // Sample. Indexing throws when the "type" property is missing.
-            if (jToken["type"].ToString() == "collection")
+            // Sample, as does a missing "type" property.
+            if (jToken["type"]?.ToString() == "collection")
             {
                 sampleResponse = new SampleCollection();
             }

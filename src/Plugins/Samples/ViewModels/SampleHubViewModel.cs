@@ -303,7 +303,7 @@ namespace Plugins.Samples.ViewModels
                             ViewModelStateMachine.GoToState(ref this.state, (int)SampleHubViewModelState.PagesLoading, (int)SampleHubViewModelState.PagesLoadingError);
                             ViewModelStateMachine.GoToState(ref this.state, (int)SampleHubViewModelState.PagesLoadingError, (int)SampleHubViewModelState.InitializedMySamples);
                         }
-                    })
+                    }, TaskScheduler.FromCurrentSynchronizationContext())
                     .LogAndContinueOnFaulted();
             }
 
@@ -336,14 +336,15 @@ namespace Plugins.Samples.ViewModels
                     }
 
                     // Refresh pages
-                    if (await this.LoadPagesAsync(false).ConfigureAwait(true))
+                    bool success = await this.LoadPagesAsync(false).ConfigureAwait(true);
+                    if (success)
                     {
                         this.ToPagesLoaded();
                     }
 
-                    // Moves to PagesLoaded even when loading failed, so later changes are not
-                    // blocked.
-                    ViewModelStateMachine.GoToState(ref this.state, (int)SampleHubViewModelState.PagesLoading, (int)SampleHubViewModelState.PagesLoaded);
+                    // A failed load goes back to InitializedMySamples, so a later change, start or
+                    // refresh retries it.
+                    ViewModelStateMachine.GoToState(ref this.state, (int)SampleHubViewModelState.PagesLoading, success ? (int)SampleHubViewModelState.PagesLoaded : (int)SampleHubViewModelState.InitializedMySamples);
 
                     // Handle any favorites change that happened in the interim
                     if (this.shouldHandleFavoritesChanged)

@@ -108,6 +108,9 @@ namespace Shared.Android.Views
                     catch (Java.Net.URISyntaxException)
                     {
                     }
+                    catch (UriFormatException)
+                    {
+                    }
                 }
             }
 

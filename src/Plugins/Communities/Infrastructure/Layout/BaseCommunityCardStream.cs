@@ -440,12 +440,14 @@ namespace Plugins.Communities.Infrastructure.Layout
             var communities = await queryExecutor.ExecuteAsync(query, CancellationToken.None);
             nextPage = communities.NextPage;
             // Filtering happens client side on each page: every space-separated word must appear,
-            // case-insensitively, in the title, excerpt or topics. Title and Path are not copied
-            // into the rebuilt object, so they come back null.
+            // case-insensitively, in the title, excerpt or topics. Title and Path are copied into
+            // the rebuilt object for the contributing card.
             if (!string.IsNullOrWhiteSpace(SearchText))
             {
                 communities = new CommunityResponses()
                 {
+                    Title = communities.Title,
+                    Path = communities.Path,
                     Page = communities.Page,
                     Value = communities.Value.Where(c => StringExtensions.ContainsAll(
                         StringExtensions.Concat(" ", c.Title, c.Excerpt, StringExtensions.Concat(" ", c.Topics)),

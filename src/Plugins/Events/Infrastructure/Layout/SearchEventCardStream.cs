@@ -125,6 +125,8 @@ namespace Plugins.Events.Infrastructure.Layout
             {
                 events = new EventResponses()
                 {
+                    Title = events.Title,
+                    Path = events.Path,
                     Page = events.Page,
                     Value = events.Value.Where(e => StringExtensions.Concat(" ",
                     e is Event ? ((Event)e).Name : ((EventCollection)e).Title, e.Excerpt, StringExtensions.Concat(" ", e.Topics))

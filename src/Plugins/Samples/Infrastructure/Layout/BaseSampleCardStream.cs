@@ -74,7 +74,7 @@ namespace Plugins.Samples.Infrastructure.Layout
                     var card = new ContentCardViewModel(content, strings.GetString("samples_service_name"), Locator.Instance.Resolve<INavigator>(), Locator.Instance.Resolve<IStrings>())
                     {
                         ShouldShowThumbnail = content.Image != null,
-                        ShouldShowHighlight = true,
+                        ShouldShowHighlight = shouldShowHighlight,
                     };
 
                     // Collections get their own card type; a featured item overrides this below,

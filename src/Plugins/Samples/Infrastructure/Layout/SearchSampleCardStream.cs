@@ -145,6 +145,8 @@ namespace Plugins.Samples.Infrastructure.Layout
                 // words.
                 samples = new SampleResponses
                 {
+                    Title = samples.Title,
+                    Path = samples.Path,
                     Page = samples.Page,
                     Value = samples.Value.Where(s =>
                     StringExtensions.ContainsAll(

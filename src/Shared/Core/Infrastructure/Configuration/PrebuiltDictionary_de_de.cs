@@ -292,7 +292,7 @@ namespace Shared.Core.Infrastructure.Configuration
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "AppTopic", HasKey = true, StringValue = "Power Apps" },
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "ExcludedTopics", HasKey = true },
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "GitHubRepository", HasKey = true, StringValue = "https://repo.example/sample-org/powerapps" },
-                                new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "FirstPartyUrlPattern", HasKey = true, StringValue = "https:\\/\\/(newsapp\\.example|newsapp-pages\\.example|images\\.example)\\/.*" },
+                                new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "FirstPartyUrlPattern", HasKey = true, StringValue = "^https:\\/\\/(newsapp\\.example|newsapp-pages\\.example|images\\.example)\\/.*" },
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "ImageCacheUrl", HasKey = true, StringValue = "https://images.example/microsoft-power-apps-images/{0}.jpg" },
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "FeedbackReportUrl", HasKey = true, StringValue = "https://newsapp.example/powerapps/contributing/" },
                                 new BinaryConfigurationFileItem() { Type = ItemType.String, Key = "ContributingUrl", HasKey = true, StringValue = "https://newsapp.example/powerapps/contributing" },

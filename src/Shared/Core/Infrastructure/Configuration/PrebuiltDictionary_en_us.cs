@@ -661,7 +661,7 @@ namespace Shared.Core.Infrastructure.Configuration
 								Type = ItemType.String,
 								Key = "FirstPartyUrlPattern",
 								HasKey = true,
-								StringValue = "https:\\/\\/(appsite\\.example|appsite-pages\\.example|imagecache\\.example)\\/.*",
+								StringValue = "^https:\\/\\/(appsite\\.example|appsite-pages\\.example|imagecache\\.example)\\/.*",
 								Int32Value = 0,
 								BoolValue = false,
 								ChildItems = null

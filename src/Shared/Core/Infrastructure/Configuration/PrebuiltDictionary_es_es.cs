@@ -639,7 +639,7 @@ public class PrebuiltDictionary_es_es
 							// Custom holds values specific to this app. FirstPartyUrlPattern is a
 							// regular expression written in a regular string literal, so each
 							// doubled backslash reaches the regex engine as one. The engine sees
-							// https:\/\/(...)\/.* and matches any path on the three listed hosts.
+							// ^https:\/\/(...)\/.* and matches any path on the three listed hosts.
 							// ImageCacheUrl has the positional {0} form of a composite format
 							// string, unlike the named tokens in the feed templates.
 							// ExcludedTopics is a String node whose StringValue is null. Overrides
@@ -688,7 +688,7 @@ public class PrebuiltDictionary_es_es
 							Type = ItemType.String,
 							Key = "FirstPartyUrlPattern",
 							HasKey = true,
-							StringValue = "https:\\/\\/(publisher\\.example|publisher-pages\\.example|imagehost\\.example)\\/.*",
+							StringValue = "^https:\\/\\/(publisher\\.example|publisher-pages\\.example|imagehost\\.example)\\/.*",
 							Int32Value = 0,
 							BoolValue = false,
 							ChildItems = null

@@ -586,7 +586,7 @@ namespace Shared.Core.Infrastructure.Configuration
                                         Type = ItemType.String,
                                         Key = "FirstPartyUrlPattern",
                                         HasKey = true,
-                                        StringValue = "https:\\/\\/(contoso\\.example|contoso-pages\\.example|contoso-images\\.example)\\/.*"
+                                        StringValue = "^https:\\/\\/(contoso\\.example|contoso-pages\\.example|contoso-images\\.example)\\/.*"
                                     },
                                     new BinaryConfigurationFileItem
                                     {

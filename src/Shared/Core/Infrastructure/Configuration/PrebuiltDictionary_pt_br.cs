@@ -504,7 +504,7 @@ namespace Shared.Core.Infrastructure.Configuration
 										Type = ItemType.String,
 										Key = "FirstPartyUrlPattern",
 										HasKey = true,
-										StringValue = "https:\\/\\/(publisher\\.example|pages\\.publisher\\.example|imagehost\\.example)\\/.*",
+										StringValue = "^https:\\/\\/(publisher\\.example|pages\\.publisher\\.example|imagehost\\.example)\\/.*",
 										Int32Value = 0,
 										BoolValue = false},
 								new BinaryConfigurationFileItem() {

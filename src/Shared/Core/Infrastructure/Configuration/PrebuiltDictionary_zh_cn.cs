@@ -152,7 +152,7 @@ namespace Shared.Core.Infrastructure.Configuration {
             // backslashes, which escape the slashes and dots in the regular expression. The
             // pattern accepts only https URLs on the three listed hosts, followed by a slash and
             // any path.
-            BinaryConfigurationFileItem item0Item1Item4 = new BinaryConfigurationFileItem { Type = ItemType.String, Key = "FirstPartyUrlPattern", HasKey = true, StringValue = "https:\\/\\/(vendor\\.example|pages\\.vendor\\.example|images\\.vendor\\.example)\\/.*", Int32Value = 0, BoolValue = false };
+            BinaryConfigurationFileItem item0Item1Item4 = new BinaryConfigurationFileItem { Type = ItemType.String, Key = "FirstPartyUrlPattern", HasKey = true, StringValue = "^https:\\/\\/(vendor\\.example|pages\\.vendor\\.example|images\\.vendor\\.example)\\/.*", Int32Value = 0, BoolValue = false };
             // {0} is a composite-format placeholder, so this value is meant for string.Format with
             // one argument. For example, formatting with "abc" gives
             // ".../power-apps-images/abc.jpg".

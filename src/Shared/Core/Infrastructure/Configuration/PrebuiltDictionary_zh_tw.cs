@@ -715,7 +715,7 @@ namespace Shared.Core.Infrastructure.Configuration
                                 Type = ItemType.String,
                                 Key = "FirstPartyUrlPattern",
                                 HasKey = true,
-                                StringValue = "https:\\/\\/(vendor\\.example|vendor-pages\\.example|images-host\\.example)\\/.*",
+                                StringValue = "^https:\\/\\/(vendor\\.example|vendor-pages\\.example|images-host\\.example)\\/.*",
                                 Int32Value = 0,
                                 BoolValue = false,
                                 ChildItems = null

@@ -35,7 +35,8 @@ namespace Shared.Core.Infrastructure.Layout
             var numOfColumns = 0;
 
             // Width bands, in dp: below 350 is slim two-column, below 590 wide two-column, below
-            // 725 ultra-slim four-column, and everything else wide four-column.
+            // 725 ultra-slim four-column, below 900 slim four-column, and everything else wide
+            // four-column.
             if (widthDp < MinTwoColumnWideWidthDp)
             {
                 layoutType = TextCardLayoutType.TwoColumnSlim.ToString();
@@ -49,6 +50,11 @@ namespace Shared.Core.Infrastructure.Layout
             else if (widthDp < MinFourColumnSlimWidthDp)
             {
                 layoutType = TextCardLayoutType.FourColumnUltraSlim.ToString();
+                numOfColumns = 4;
+            }
+            else if (widthDp < MinFourColumnWideWidthDp)
+            {
+                layoutType = TextCardLayoutType.FourColumnSlim.ToString();
                 numOfColumns = 4;
             }
             else

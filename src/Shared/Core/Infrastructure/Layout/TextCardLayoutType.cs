@@ -5,6 +5,7 @@ namespace Shared.Core.Infrastructure.Layout
         TwoColumnSlim,
         TwoColumnWide,
         FourColumnUltraSlim,
+        FourColumnSlim,
         FourColumnWide
     }
 }
